@@ -100,6 +100,7 @@ public class CheckData : MonoBehaviour {
             record["code"] = i;//序号
             record["data"] = allSolutions[i];
             record["relation"] = new JsonData();
+            record["relation"].SetJsonType(JsonType.Array);
             for (int j = 0; j < allrelations[i].Count; j++)
             {
                 JsonData single = new JsonData();
@@ -112,7 +113,7 @@ public class CheckData : MonoBehaviour {
 
         string str = records.ToJson();
         // The same JSON is kept in PlayerPrefs and also written next to the data file.
-        PlayerPrefs.SetString("SOMARelative", str);
+        PlayerPrefs.SetString("SOMAData", str);
         File.WriteAllText(Application.dataPath + "/somarelative_480.txt", str);
 	}
 

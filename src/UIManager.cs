@@ -56,7 +56,7 @@ public class UIManager : MonoBehaviour
     public Image progressimg;
 
     string currecorddata;
-    List<ItemRecordLevelBtn> levelrecordbtns = new List<ItemRecordLevelBtn>();
+    List<RecordMapBtn> levelrecordbtns = new List<RecordMapBtn>();
 
     [Space(10)]
     public List<RecordMapBtn> recordbtns = new List<RecordMapBtn>();
@@ -314,7 +314,7 @@ public class UIManager : MonoBehaviour
     public void GetStandardSolution(int index)
     {
         HideRecordMap();
-        string curstandardsolution = SomaGameManager.GetInstance().answerlist[index];
+        string curstandardsolution = SomaGameManager.GetInstance().answerdata[index];
 
 
         for (int i = 0; i < curstandardsolution.Length; i++)
@@ -722,7 +722,7 @@ public class UIManager : MonoBehaviour
     {
         relating = false;
         CleanMap();
-        string thetargetsolution = SomaGameManager.GetInstance().answerlist[curselectsolution];
+        string thetargetsolution = SomaGameManager.GetInstance().answerdata[curselectsolution];
         for (int i = 0; i < thetargetsolution.Length; i++)
         {
             int curval = int.Parse(thetargetsolution[i].ToString());
@@ -753,7 +753,7 @@ public class UIManager : MonoBehaviour
 
         CleanMap();
         curselectsolution = recordindex;
-        string thestandardsolution = SomaGameManager.GetInstance().answerlist[curselectsolution];
+        string thestandardsolution = SomaGameManager.GetInstance().answerdata[curselectsolution];
         for (int i = 0; i < thestandardsolution.Length; i++)
         {
             int curval = int.Parse(thestandardsolution[i].ToString());
@@ -815,7 +815,7 @@ public class UIManager : MonoBehaviour
                         similarmodels[modelIndex].gameObject.SetActive(true);
                         similarmodels[modelIndex].CleanModel();
                         similarmodels[modelIndex].ShowPartPuzzle(
-                            mygamemanager.answerlist[int.Parse(tempRelation.code)], curtargetrelation);
+                            mygamemanager.answerdata[int.Parse(tempRelation.code)], curtargetrelation);
                         modelIndex++;
                     }
 

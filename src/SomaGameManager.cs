@@ -6,29 +6,31 @@ using System.IO;
 using System.Linq;
 using LitJson;
 
-public class SuomaCube : MonoBehaviour
+public class SomaGameManager : MonoBehaviour
 {
 
-    static SuomaCube _instance;
+    static SomaGameManager _instance;
     public string dataformat;
 
     string curasname;
-    int curansindex;
+    public int curansindex;
+    public bool ready;
+    public List<RelationShip> currelation;
 
     public Dictionary<string,string> AnswerMap = new Dictionary<string, string>();
 
     List<string> answernick = new List<string>();
-    List<string> answerdata = new List<string>();
+    public List<string> answerdata = new List<string>();
     List<string> answerrelative = new List<string>();
-    List<List<RelationShip>> answerrelation = new List<List<RelationShip>>();
+    public List<List<RelationShip>> answerrelation = new List<List<RelationShip>>();
     List<string> answercodelist = new List<string>();
     public Button checkBtn;
 
-    public SuomaCube()
+    public SomaGameManager()
     {
     }
 
-    public static SuomaCube GetInstance()
+    public static SomaGameManager GetInstance()
     {
         return _instance;
     }
@@ -45,6 +47,24 @@ public class SuomaCube : MonoBehaviour
         {
             answercodelist.Add(string.Empty);
         }
+        ready = true;
+    }
+
+    public List<RelationShip> standardrelation(int index)
+    {
+        return answerrelation[index];
+    }
+
+    public bool CheckSomaAnswer(List<string> playmap)
+    {
+        string adata = Utils.Join(playmap, string.Empty);
+        FindAnswer(adata);
+        if (!answerdata.Contains(adata))
+        {
+            return false;
+        }
+        currelation = answerrelation[curansindex];
+        return true;
     }
 
     /// <summary>
