@@ -196,7 +196,7 @@ public class CheckData : MonoBehaviour {
     /// Upper-cases first so lower-case colour letters map too, then turns colour letters into the
     /// digits 1 to 7.
     /// </summary>
-    public string ResetCode(string code)
+    public static string ResetCode(string code)
     {
         string str = code.ToUpper();
         str = str.Replace("W","1");

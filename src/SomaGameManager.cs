@@ -494,7 +494,7 @@ public class SomaGameManager : MonoBehaviour
         print("code : " + finaldata);
 
         // Stored solutions match only if they are stored in this same standard position.
-        if (answerdata.Contains(finaldata))
+        if (answerdata.Contains(CheckData.ResetCode(finaldata)))
         {
             print("has answer");
             return true;
@@ -511,7 +511,7 @@ public class SomaGameManager : MonoBehaviour
             }
 
             print("mcode : " + mirrordata);
-            if (answerdata.Contains(mirrordata))
+            if (answerdata.Contains(CheckData.ResetCode(mirrordata)))
             {
                 print("has mirror answer");
                 return true;
@@ -521,7 +521,7 @@ public class SomaGameManager : MonoBehaviour
                 // Every R and L are then swapped, on the normalized string and then on its mirror.
                 // A match on any of the four variants counts.
                 string RightChange = ReplaceCode(finaldata, "R", "L");
-                if (answerdata.Contains(RightChange))
+                if (answerdata.Contains(CheckData.ResetCode(RightChange)))
                 {
                     print("has replace answer");
                     return true;
@@ -529,7 +529,7 @@ public class SomaGameManager : MonoBehaviour
                 else
                 {
                     string MirrorRightChange = ReplaceCode(mirrordata, "R", "L");
-                    if (answerdata.Contains(MirrorRightChange))
+                    if (answerdata.Contains(CheckData.ResetCode(MirrorRightChange)))
                     {
                         print("has replace mirror answer");
                         return true;

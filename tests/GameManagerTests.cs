@@ -53,4 +53,28 @@ public class GameManagerTests
         int other = solution.IndexOf(solution.First(c => c != solution[0]));
         Assert.False(manager.CheckSomaAnswer(Cells(solution, 0, other)));
     }
+
+    [Fact]
+    public void CodeCheckWaitsForAll27CellsAndFindsATurnedSolution()
+    {
+        SomaGameManager manager = LoadData();
+        string solution = manager.answerdata[100];
+        // Held turned a quarter about the x axis: cell (x, y, z) moves to (x, 2 - z, y).
+        string[] turned = new string[27];
+        for (int i = 0; i < 27; i++)
+        {
+            turned[i % 3 + 3 * (2 - i / 9) + 9 * (i / 3 % 3)] = "WYGOLRB"[solution[i] - '1'].ToString();
+        }
+        for (int i = 0; i < 27; i++)
+        {
+            manager.SetSoluteCode(i, turned[i]);
+            Assert.Equal(i == 26, manager.checkBtn.interactable);
+        }
+        Assert.True(manager.CheckAnswer());
+
+        int other = System.Array.FindIndex(turned, code => code != turned[0] && code != "G");
+        manager.SetSoluteCode(0, turned[other]);
+        manager.SetSoluteCode(other, turned[0]);
+        Assert.False(manager.CheckAnswer());
+    }
 }
