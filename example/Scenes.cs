@@ -218,6 +218,8 @@ public static class Scenes
                 {
                     GameObject line = new GameObject(a + "_" + (a + step));
                     line.transform.SetParent(parent);
+                    Vector3 from = blocks[a].transform.localPosition;
+                    line.transform.localPosition = new Vector3(from.x + (step == 1 ? 0.5f : 0), from.y + (step == 3 ? 0.5f : 0), from.z + (step == 9 ? 0.5f : 0));
                     line.AddComponent<Renderer>();
                     BlockLine blockline = line.AddComponent<BlockLine>();
                     blockline.linecode = line.name;
