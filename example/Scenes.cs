@@ -13,6 +13,7 @@ public static class Scenes
     {
         Engine.scenes["logo"] = Logo;
         Engine.scenes["soma"] = Soma;
+        Engine.scenes["maptool"] = MapToolScene;
     }
 
     static GameObject Make(string name, Transform parent)
@@ -229,5 +230,65 @@ public static class Scenes
             }
         }
         return lines.ToArray();
+    }
+
+    static void MapToolScene()
+    {
+        MapTool tool = new GameObject("MapTool").AddComponent<MapTool>();
+        tool.MatLab = Materials("Plain", "W", "Y", "G", "O", "L", "R", "B").ToArray();
+        tool.CubeAnchor = new GameObject("CubeAnchor").transform;
+        Transform canvas = Make("Canvas", null).transform;
+        RectTransform board = Make("Board", canvas).GetComponent<RectTransform>();
+        board.sizeDelta = new Vector2(900, 600);
+        tool.mappanel = Make("MapPanel", board);
+        tool.UIPanel = Make("UIPanel", canvas);
+        tool.setpanel = Hidden("SettingsPanel", canvas);
+        tool.helppanel = Hidden("HelpPanel", canvas);
+
+        Transform settings = tool.setpanel.transform;
+        tool.text_length = Add<Text>("LengthText", settings);
+        tool.text_width = Add<Text>("WidthText", settings);
+        tool.text_height = Add<Text>("HeightText", settings);
+        ButtonOf("LengthSmall", settings, tool.SmallValueForLength);
+        ButtonOf("LengthLarge", settings, tool.LargeValueForLength);
+        ButtonOf("WidthSmall", settings, tool.SmallValueForWidth);
+        ButtonOf("WidthLarge", settings, tool.LargeValueForWidth);
+        ButtonOf("HeightSmall", settings, tool.SmallValueForHeight);
+        ButtonOf("HeightLarge", settings, tool.LargeValueForHeight);
+        for (int i = 0; i < 8; i++)
+        {
+            int value = i;
+            ButtonOf("Paint" + i, tool.UIPanel.transform, () => tool.PickValue(value));
+        }
+        ButtonOf("CleanBoard", tool.UIPanel.transform, tool.CleanBoard);
+        ButtonOf("BlackWhite", tool.UIPanel.transform, tool.PaintCubeBlackAndWrite);
+        ButtonOf("Colorful", tool.UIPanel.transform, tool.PaintCubeColorful);
+
+        tool.maplineprefab = Engine.Prefab(() => Add<Image>("Line", null).gameObject);
+        tool.maptextprefab = Engine.Prefab(Tile);
+        tool.cubeprefab = Engine.Prefab(() => new GameObject("Cube").AddComponent<Renderer>().gameObject);
+
+        CameraController cameras = new GameObject("Cameras").AddComponent<CameraController>();
+        cameras.cameras = new Transform[2];
+        for (int i = 0; i < 2; i++)
+        {
+            Camera camera = new GameObject("Camera" + i).AddComponent<Camera>();
+            camera.transform.position = i == 0 ? new Vector3(0, 10, -10) : new Vector3(10, 10, 0);
+            camera.gameObject.SetActive(i == 0);
+            cameras.cameras[i] = camera.transform;
+        }
+    }
+
+    /// <summary>
+    /// A board tile: background, frame and text, and a button that fills this tile's cell.
+    /// </summary>
+    static GameObject Tile()
+    {
+        BoardTile tile = Make("Tile", null).AddComponent<BoardTile>();
+        tile.bgimage = Add<Image>("TileBg", tile.transform);
+        tile.bgframe = Add<Image>("TileFrame", tile.transform);
+        tile.mytext = Add<Text>("TileText", tile.transform);
+        tile.gameObject.AddComponent<Button>().onClick.AddListener(tile.FillTheBoard);
+        return tile.gameObject;
     }
 }
