@@ -11,14 +11,17 @@ public class CheckData : MonoBehaviour {
         // cell of a 3x3x3 cube.
         string path = Application.dataPath + "/somasolution_480.txt";
         string content = File.ReadAllText(path);
-        // Split on ';'. A trailing separator yields an empty final entry, which the 27-character
-        // loop below cannot index.
+        // Split on ';'. Entries shorter than 27 characters, such as the empty one after a trailing
+        // separator, are not solutions and are skipped.
         string[] contentlist = content.Split(';');
         List<string> allSolutions = new List<string>();
         print(contentlist.Length);
         for (int i = 0; i < contentlist.Length; i++)
         {
-            allSolutions.Add(contentlist[i]);
+            if (contentlist[i].Length >= 27)
+            {
+                allSolutions.Add(contentlist[i]);
+            }
         }
 
         //relation struct  

@@ -237,7 +237,8 @@ public class MapTool : MonoBehaviour {
         }
 
         // Tile 0 is the corner that shows the current layer. It and the header tiles are not
-        // editable.
+        // editable. A rebuilt board starts again on layer 1.
+        curlayer = 0;
         maptexts[0].GetComponent<BoardTile>().InputValue("L1");
         maptexts[0].GetComponent<BoardTile>().bgimage.color = colorNAMESTORE[1];
         maptexts[0].GetComponent<BoardTile>().bgimage.gameObject.SetActive(true);
@@ -536,8 +537,8 @@ public class MapTool : MonoBehaviour {
             {
                 if (recordwidth != boardwidth|| recordheight != boardheight|| recordlength != boardlength)
                 {
-                    CleanBoard();
                     this.RedrawBoard();
+                    CleanBoard();
                     print("change board");
                 }
             }

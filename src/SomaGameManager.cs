@@ -73,7 +73,7 @@ public class SomaGameManager : MonoBehaviour
     /// </summary>
     void ReadAnswerData()
     {
-        string stringr = string.Empty;
+        string stringr = "[]";
         if (PlayerPrefs.HasKey("SOMAData"))
         {
             stringr = PlayerPrefs.GetString("SOMAData");
@@ -272,7 +272,7 @@ public class SomaGameManager : MonoBehaviour
 
         string result = Utils.Join(answerdata, ";");
         PlayerPrefs.SetString("SOMASolution", result);
-        System.IO.File.WriteAllText(Application.dataPath + "/somasolution.txt", result);
+        System.IO.File.WriteAllText(Application.dataPath + "/somasolution_480.txt", result);
 
         print(answerdata.Count);
     }
@@ -399,7 +399,7 @@ public class SomaGameManager : MonoBehaviour
                 }
             }
         }
-        if (gindex != 4 && sum != 13)
+        if (gindex != 4 || sum != 13)
         {
             print("图形错误");
             return false;

@@ -175,6 +175,9 @@ public class UIManager : MonoBehaviour
     public void CleanLevelRecord()
     {
         PlayerPrefs.SetString("LEVELRECORD", string.Empty);
+        levelrecorddata.Clear();
+        recordleveltext.text = "0/480";
+        progressimg.fillAmount = 0;
     }
 
     public void ShowSomaMap()

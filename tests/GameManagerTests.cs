@@ -52,6 +52,25 @@ public class GameManagerTests
 
         int other = solution.IndexOf(solution.First(c => c != solution[0]));
         Assert.False(manager.CheckSomaAnswer(Cells(solution, 0, other)));
+
+        // A data file saved with a separator and a line end after the last solution.
+        string shipped = Application.dataPath;
+        Application.dataPath = Directory.CreateTempSubdirectory("soma").FullName;
+        try
+        {
+            File.WriteAllText(Application.dataPath + "/somasolution_480.txt", File.ReadAllText(shipped + "/somasolution_480.txt") + ";\n");
+            Assert.Equal(480, LoadData().answerdata.Count);
+        }
+        finally
+        {
+            Application.dataPath = shipped;
+        }
+
+        // A first start at the game scene, before any data is stored.
+        Play.NewMachine();
+        Engine.Load("game");
+        Engine.Frame();
+        Assert.True(SomaGameManager.GetInstance().ready);
     }
 
     [Fact]

@@ -57,6 +57,16 @@ public class MapToolTests
         Assert.Empty(Cubes());
         Assert.Equal("A", TextOf("Tile#3"));
         Assert.Equal(6 * 3, Engine.objects.Count(o => o.name == "Tile" && o.activeSelf));
+
+        // Widened past the tiles made so far while layer 2 is shown: the board starts on layer 1.
+        Play.Do("key RightArrow", "key S");
+        for (int i = 0; i < 15; i++)
+        {
+            Play.Do("click WidthLarge");
+        }
+        Play.Do("key S", "key Alpha1", "click " + Tile(0, 0, 2));
+        Assert.Equal("L1", TextOf("Tile#0"));
+        Assert.True(CubeAt(0, 0, 0).activeSelf);
     }
 
     [Fact]

@@ -156,6 +156,15 @@ public class SomaSceneTests
         Play.Do("wait 8");
         Assert.Equal(machine, Application.persistentDataPath);
         Assert.Equal("0/480", Play.Get<Text>("Progress").text);
+
+        // Cleaned and solved again in one run: the level is saved anew.
+        Solve(9);
+        Play.Do("call UIManager CleanLevelRecord");
+        Assert.Equal("0/480", Play.Get<Text>("Progress").text);
+        Solve(9);
+        Player.Start("logo");
+        Play.Do("wait 8");
+        Assert.Equal("1/480", Play.Get<Text>("Progress").text);
     }
 
     [Fact]

@@ -20,12 +20,10 @@ namespace UnityEngine
         public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Soma");
 
         /// <summary>
-        /// The Assets folder beside the running program, which holds the shipped data.
+        /// The Assets folder beside the running program, which holds the shipped data; tests may
+        /// point it at a folder of their own.
         /// </summary>
-        public static string dataPath
-        {
-            get { return Path.Combine(AppContext.BaseDirectory, "Assets"); }
-        }
+        public static string dataPath = Path.Combine(AppContext.BaseDirectory, "Assets");
 
         public static string streamingAssetsPath
         {
