@@ -11,7 +11,7 @@ public class BoardTile : MonoBehaviour {
     /// Indexed by cell value: 0 is the empty grey, 1 to 7 are paint colours, 8 is grey. Must match
     /// the list in MapTool.
     /// </summary>
-    List<Color> colorNAMESTORE;
+    List<Color> colorstore;
     public BoardTile()
     {
         List<Color> colors = new List<Color>();
@@ -24,7 +24,7 @@ public class BoardTile : MonoBehaviour {
         colors.Add(Color.red);
         colors.Add(Color.black);
         colors.Add(Color.gray);
-        colorNAMESTORE = colors;
+        colorstore = colors;
     }
 	
 	public void FillTheBoard()
@@ -44,7 +44,7 @@ public class BoardTile : MonoBehaviour {
         // -1 marks a hole, so it gets no colour and hides the background below.
         if (v != -1)
         {
-            this.bgimage.color = colorNAMESTORE[v];
+            this.bgimage.color = colorstore[v];
             this.mytext.color = Color.white;
         }
         // Empty cells show their colour but no number.

@@ -36,7 +36,7 @@ public class MapTool : MonoBehaviour {
     public Transform CubeAnchor;
 
     //namestore
-    List<Color> colorNAMESTORE;
+    List<Color> colorstore;
 
     //output color
     bool colorful = true;
@@ -55,7 +55,7 @@ public class MapTool : MonoBehaviour {
         colors.Add(Color.red);
         colors.Add(Color.black);
         colors.Add(Color.gray);
-        colorNAMESTORE = colors;
+        colorstore = colors;
     }
     private void Awake()
     {
@@ -240,7 +240,7 @@ public class MapTool : MonoBehaviour {
         // editable. A rebuilt board starts again on layer 1.
         curlayer = 0;
         maptexts[0].GetComponent<BoardTile>().InputValue("L1");
-        maptexts[0].GetComponent<BoardTile>().bgimage.color = colorNAMESTORE[1];
+        maptexts[0].GetComponent<BoardTile>().bgimage.color = colorstore[1];
         maptexts[0].GetComponent<BoardTile>().bgimage.gameObject.SetActive(true);
         maptexts[0].GetComponent<BoardTile>().bgframe.gameObject.SetActive(true);
         maptexts[0].GetComponent<BoardTile>().editable = false;//layerchange
@@ -295,7 +295,7 @@ public class MapTool : MonoBehaviour {
         }
         maptexts[0].GetComponent<BoardTile>().InputValue("L" + (curlayer + 1));
         // The corner colour cycles through the palette by layer number.
-        maptexts[0].GetComponent<BoardTile>().bgimage.color = colorNAMESTORE[(curlayer+1) % colorNAMESTORE.Count];
+        maptexts[0].GetComponent<BoardTile>().bgimage.color = colorstore[(curlayer+1) % colorstore.Count];
         maptexts[0].GetComponent<BoardTile>().bgimage.gameObject.SetActive(true);
         maptexts[0].GetComponent<BoardTile>().bgframe.gameObject.SetActive(true);
         for (int i = 1; i < boardlength + 1; i++)

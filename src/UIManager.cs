@@ -31,7 +31,7 @@ public class UIManager : MonoBehaviour
     /// <summary>
     /// Index 7 (gray) is the colour an emptied cell gets, matching the empty string in valuestore.
     /// </summary>
-    List<Color> colorNAMESTORE = new List<Color>()
+    List<Color> colorstore = new List<Color>()
     {
         new Color32(230,230,230,255),Color.yellow,Color.green,new Color32(255,165,0,255),Color.blue,Color.red,Color.black,Color.gray
     };
@@ -541,7 +541,7 @@ public class UIManager : MonoBehaviour
         }
         answermap[index] = curval;
         blocks[index].GetComponent<Renderer>().material = matstore[curindex];
-        blackbgs[index].color = colorNAMESTORE[curindex];
+        blackbgs[index].color = colorstore[curindex];
 
         // Erasing always leaves the map incomplete, so the check button is disabled without
         // scanning.
