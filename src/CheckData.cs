@@ -25,12 +25,12 @@ public class CheckData : MonoBehaviour {
         }
 
         //relation struct  
-        List<List<aaa>> allrelations = new List<List<aaa>>();
+        List<List<RelatedSolution>> allrelations = new List<List<RelatedSolution>>();
         // One relation list per solution, so the index of a solution is also the index of its
         // list.
         for (int i = 0; i < allSolutions.Count; i++)
         {
-            allrelations.Add(new List<aaa>());
+            allrelations.Add(new List<RelatedSolution>());
         }
 
         //get relation, using 3 char to stand
@@ -41,23 +41,23 @@ public class CheckData : MonoBehaviour {
             for (int j = i+1; j < allSolutions.Count; j++)
             {
                 bool isRelativeShip = true;
-                string na = string.Empty;
+                string diffpieces = string.Empty;
                 for (int k = 0; k < 27; k++)
                 {
                     if (allSolutions[i][k] != allSolutions[j][k])
                     {
                         // A piece already counted adds nothing, so only distinct piece letters
-                        // grow na.
-                        if (na.Contains(allSolutions[i][k].ToString()))
+                        // grow diffpieces.
+                        if (diffpieces.Contains(allSolutions[i][k].ToString()))
                         {
                             
                         }
                         else
                         {
-                            na += allSolutions[i][k].ToString();
+                            diffpieces += allSolutions[i][k].ToString();
                             // A fourth distinct piece means the pair differs in too many pieces,
                             // so the rest of the cells are skipped.
-                            if (na.Length > 3)
+                            if (diffpieces.Length > 3)
                             {
                                 isRelativeShip = false;
                                 break;
@@ -74,15 +74,15 @@ public class CheckData : MonoBehaviour {
                 {
                     // Sorting makes the label independent of cell order, e.g. "CAB" and "BCA" both
                     // become "ABC". Identical solutions get an empty label but are still recorded.
-                    na = SortOrder(na);
-                    aaa c = new aaa();
+                    diffpieces = SortOrder(diffpieces);
+                    RelatedSolution c = new RelatedSolution();
                     c.i = j;
-                    c.s = na;
+                    c.s = diffpieces;
                     allrelations[i].Add(c);
 
-                    aaa d = new aaa();
+                    RelatedSolution d = new RelatedSolution();
                     d.i = i;
-                    d.s = na;
+                    d.s = diffpieces;
                     allrelations[j].Add(d);
                 }
                 
@@ -123,7 +123,7 @@ public class CheckData : MonoBehaviour {
     /// <summary>
     /// One relation entry: i is the index of the related solution, s its sorted piece label.
     /// </summary>
-    public struct aaa
+    public struct RelatedSolution
     {
         public int i;
         public string s;

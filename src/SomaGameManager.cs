@@ -12,7 +12,7 @@ public class SomaGameManager : MonoBehaviour
     static SomaGameManager _instance;
     public string dataformat;
 
-    string curasname;
+    string curansname;
     public int curansindex;
     public bool ready;
     public List<RelationShip> currelation;
@@ -88,13 +88,13 @@ public class SomaGameManager : MonoBehaviour
         {
             answernick.Add(jsonDatas[i]["code"].ToString());
             answerdata.Add(jsonDatas[i]["data"].ToString());
-            List<RelationShip> realationList = new List<RelationShip>();
+            List<RelationShip> relationList = new List<RelationShip>();
             for (int j = 0; j < jsonDatas[i]["relation"].Count; j++)
             {
                 RelationShip relation = new RelationShip(jsonDatas[i]["relation"][j]["relatecode"].ToString(), jsonDatas[i]["relation"][j]["relation"].ToString());
-                realationList.Add(relation);
+                relationList.Add(relation);
             }
-            answerrelation.Add(realationList);
+            answerrelation.Add(relationList);
         }
     }
 
@@ -156,7 +156,7 @@ public class SomaGameManager : MonoBehaviour
             // IndexOf returns the first match, and answernick must hold the name at that same
             // index.
             curansindex = answerdata.IndexOf(adata);
-            curasname = answernick[curansindex];
+            curansname = answernick[curansindex];
         }
         else
         {
@@ -190,32 +190,32 @@ public class SomaGameManager : MonoBehaviour
         {
             for (int j = i + 1; j < answerdata.Count; j++)
             {
-                bool A = true;
-                string Band = string.Empty;
+                bool isRelativeShip = true;
+                string diffpieces = string.Empty;
                 for (int k = 0; k < 27; k++)
                 {
                     if (answerdata[i][k] != answerdata[j][k])
                     {
-                        if (!Band.Contains(answerdata[i][k].ToString()))
+                        if (!diffpieces.Contains(answerdata[i][k].ToString()))
                         {
-                            Band += answerdata[i][k].ToString();
+                            diffpieces += answerdata[i][k].ToString();
                             // A fourth distinct colour ends the comparison early, and the pair
                             // gets no link.
-                            if (Band.Length > 3)
+                            if (diffpieces.Length > 3)
                             {
-                                A = false;
+                                isRelativeShip = false;
                                 break;
                             }
                         }
                     }
                 }
 
-                if (A)
+                if (isRelativeShip)
                 {
                     // For example, if solutions 2 and 5 differ only where solution 2 has R or B,
                     // this adds "5:RB," to entry 2 and "2:RB," to entry 5.
-                    answerrelative[i] += (j + ":" + Band + ",");
-                    answerrelative[j] += (i + ":" + Band + ",");
+                    answerrelative[i] += (j + ":" + diffpieces + ",");
+                    answerrelative[j] += (i + ":" + diffpieces + ",");
                 }
             }
         }
@@ -319,15 +319,15 @@ public class SomaGameManager : MonoBehaviour
         answercodelist[posindex] = code;
 
         // The check button is enabled only when all 27 cells hold a non-empty code.
-        bool A = true;
+        bool allfilled = true;
         for (int i = 0; i < answercodelist.Count; i++)
         {
             if (string.IsNullOrEmpty(answercodelist[i]))
             {
-                A = false;
+                allfilled = false;
             }
         }
-        checkBtn.interactable = A;
+        checkBtn.interactable = allfilled;
     }
 
     public void CheckButtonClick()
