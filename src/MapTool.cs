@@ -394,11 +394,11 @@ public class MapTool : MonoBehaviour {
                 CubeModel[key].SetActive(false);
                 for (int i = 1; i < boardheight; i++)
                 {
-                    Vector3 ttt = new Vector3(key.x, i, key.z);
-                    if (MapData.ContainsKey(ttt))
+                    Vector3 above = new Vector3(key.x, i, key.z);
+                    if (MapData.ContainsKey(above))
                     {
-                        MapData[ttt] = -1;
-                        CubeModel[ttt].SetActive(false);
+                        MapData[above] = -1;
+                        CubeModel[above].SetActive(false);
                     }
                 }
                 

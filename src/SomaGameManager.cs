@@ -232,9 +232,7 @@ public class SomaGameManager : MonoBehaviour
     void ReadOrignalData()
     {
         string str = Application.streamingAssetsPath + "/soma.txt";
-        string stringr = System.IO.File.ReadAllText(str);
-
-        string oristring = stringr;
+        string oristring = System.IO.File.ReadAllText(str);
 
         answernick.Clear();
         answerdata.Clear();
@@ -255,10 +253,9 @@ public class SomaGameManager : MonoBehaviour
         for (int j = 0; j < stringss.Length / 9; j++)
         {
             answerdata.Add(string.Empty);
-            int position = j;
             // For example, j = 17 is band 1, column 2, so position = 137 and the tokens used are
             // 137, 152, 167, and so on up to 257.
-            position = (position / 15) * 135 + (position % 15);
+            int position = (j / 15) * 135 + (j % 15);
             answerdata[j] += stringss[position];
             answerdata[j] += stringss[position + 15];
             answerdata[j] += stringss[position + 15 + 15];

@@ -142,11 +142,9 @@ public class UIManager : MonoBehaviour
         // Runs the progress setup only once, even if this coroutine is started again.
         if (!recordinited)
         {
-            var current_recorddata = new List<string>(levelrecorddata);
-
             recordinited = true;
-            recordleveltext.text = current_recorddata.Count + "/480";
-            progressimg.fillAmount = current_recorddata.Count * 1f / 480;
+            recordleveltext.text = levelrecorddata.Count + "/480";
+            progressimg.fillAmount = levelrecorddata.Count * 1f / 480;
         }
 
     }
@@ -767,7 +765,6 @@ public class UIManager : MonoBehaviour
 
         RelationShip curtarget = SomaGameManager.GetInstance().answerrelation[curselectsolution][relateindex];
 
-        string curtargetcode = curtarget.code;
         string curtargetrelation = curtarget.relation;
         // Eraser selected so the AutoWriteMap calls below clear cells.
         PickValue(7);
